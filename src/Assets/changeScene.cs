@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class changeScene : MonoBehaviour
+{
+    public Animator animFade;
+    private AudioSource audio;
+    void start()
+    {
+        audio = GetComponent<AudioSource>();
+        audio.Play();
+    }
+    public void fade()
+    {
+        animFade.SetTrigger("fadeOut");
+        Cursor.visible = false;
+    }
+    public void nextScene()
+    {
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
+    }
+    
+}
