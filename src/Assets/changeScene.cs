@@ -4,7 +4,7 @@ public class changeScene : MonoBehaviour
 {
     public Animator animFade;
     private AudioSource audio;
-    void start()
+    void Start()
     {
         audio = GetComponent<AudioSource>();
         audio.Play();
