@@ -48,6 +48,7 @@ public class clock : MonoBehaviour
                 clockHour -= 12;
                 hourType = " PM";
             }
+            vogn.endDay(); //slutter dagen når det er blevet PM
         }
         if(clockMinutes < 10) //hvis minutterne er mindre end 10 så vis et 0 foran minutterne
         {
