@@ -79,7 +79,7 @@ namespace UnityEngine
     {
         static System.Random random = new System.Random();
         public static void InitState(int seed) => random = new System.Random(seed);
-        public static float value => (float)random.NextDouble();
+        public static float value => random.Next(16777217) / 16777216f; // 0..1, begge med
         public static int Range(int min, int max) => random.Next(min, max);
         public static float Range(float min, float max) => min + value * (max - min);
     }
