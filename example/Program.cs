@@ -43,7 +43,7 @@ public static class Program
         public Animator anim;
         public string trigger;
         public System.Action action;
-        bool fired;
+        bool fired; // én gang pr. scene: eventet loader en scene, som bygger en ny fade
         void Update()
         {
             if (fired || !anim.GetBool(trigger)) return;
